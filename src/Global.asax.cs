@@ -1,0 +1,16 @@
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+
+namespace Mvc2Application
+{
+    public partial class MvcApplication : System.Web.HttpApplication
+    {
+        protected void Application_Start()
+        {
+            // Areas are registered first so their routes take precedence over application routes.
+            AreaRegistration.RegisterAllAreas();
+            RegisterRoutes(RouteTable.Routes);
+        }
+    }
+}
