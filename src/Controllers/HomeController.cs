@@ -23,7 +23,7 @@ namespace Mvc2Application.Controllers
                                 Value = order.CustomerID,
                             };
 
-            orderSearchModel.Customers = customers.OrderBy(s => s.Text).Distinct();
+            orderSearchModel.Customers = customers.Distinct().OrderBy(s => s.Text);
 
             return View(orderSearchModel);
         }

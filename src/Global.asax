@@ -1,0 +1,1 @@
+<%@ Application Inherits="Mvc2Application.MvcApplication" %>
