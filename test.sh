@@ -1,5 +1,4 @@
 #!/bin/bash
-# Starts the site, checks its three jobs with curl, and stops it again.
 ./start &
 trap "kill $!; nginx -p $PWD/ -c nginx.conf -s stop" EXIT
 jar=$(mktemp)
@@ -15,7 +14,6 @@ check() {
     fi
 }
 
-# Prints the searchId of a page, then its orders and Total.
 post() {
     curl -s -b $jar -c $jar -d "$2" "http://127.0.0.1:8080/Home/$1" | grep -o 'searchId=[-0-9a-f]*\|"OrderID":[0-9]*\|"Total":[0-9]*' | cut -d: -f2 | xargs
 }
@@ -31,6 +29,7 @@ check "ship name" "${alfreds#* }" "10643"
 check "customer" "${anatr#* }" "10308 10625 10759 10926"
 check "page 2" "$(post "Select?${all%% *}" 'page=2&size=10')" "10926 10952 11011 13"
 check "own search" "$(post "Select?${anatr%% *}" 'page=1&size=10')" "10308 10625 10759 10926 4"
+check "lost search" "$(curl -so /dev/null -w %{http_code} http://127.0.0.1:8080/Home/Select?searchId=0)" 404
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]

@@ -1,4 +1,4 @@
-// Stand-in for Telerik Extensions for ASP.NET MVC: the grid's model and its paging.
+// Stand-in for Telerik Extensions for ASP.NET MVC.
 using System.Collections;
 using System.Linq;
 using System.Web.Mvc;
@@ -21,6 +21,8 @@ namespace Telerik.Web.Mvc
     {
         public override void OnActionExecuted(ActionExecutedContext filterContext)
         {
+            if (filterContext.Exception != null)
+                return;
             var model = (GridModel)filterContext.Controller.ViewData.Model;
             var form = filterContext.HttpContext.Request.Form;
             int page = int.Parse(form["page"]), size = int.Parse(form["size"]);

@@ -55,6 +55,8 @@ namespace Mvc2Application.Controllers
         {
             // searchId must be a key stored by SearchResults in the same session.
             var orderSearchModel = (OrderSearchModel)Session[searchId];
+            if (orderSearchModel == null)
+                throw new HttpException(404, "Search not found");
             var orders = GetOrders();
 
             if (!String.IsNullOrWhiteSpace(orderSearchModel.ShipName))
