@@ -16,11 +16,11 @@ namespace Mvc2Application.Controllers
 
             NorthwindDataContext northwind = new NorthwindDataContext();
 
-            var customers = from order in northwind.Customers
+            var customers = from customer in northwind.Customers
                             select new SelectListItem
                             {
-                                Text = order.CompanyName,
-                                Value = order.CustomerID,
+                                Text = customer.CompanyName,
+                                Value = customer.CustomerID,
                             };
 
             orderSearchModel.Customers = customers.Distinct().OrderBy(s => s.Text);
